@@ -51,7 +51,7 @@ namespace Valdevel.CydaZo.HubSpot.Services
                 Category = ArticleCategory.News,
                 Author = p.Values.Name ?? string.Empty,
                 Summary = p.Values.ExtraInfo ?? string.Empty,
-                Created = DateTime.FromFileTime(p.Values.Date ?? 0),
+                Created = DateTimeOffset.FromUnixTimeMilliseconds(p.Values.Date ?? 0).UtcDateTime,
                 Url = p.Values.File?.Url
             });
 
