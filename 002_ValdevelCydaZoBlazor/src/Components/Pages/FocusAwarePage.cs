@@ -18,8 +18,12 @@ public abstract class FocusAwarePage : ComponentBase, IDisposable
     private void HandleFocused()
     {
         // The event may fire off the renderer's thread, so the handler is dispatched through
-        // InvokeAsync and not awaited.
-        _ = InvokeAsync(OnFocusAsync);
+        // InvokeAsync and not awaited; the page renders again once it has reloaded.
+        _ = InvokeAsync(async () =>
+        {
+            await OnFocusAsync();
+            StateHasChanged();
+        });
     }
 
     protected virtual Task OnFocusAsync()
