@@ -28,7 +28,7 @@ app.MapGet("/downloads/", (HttpRequest request) =>
     foreach (var record in results)
     {
         var file = record?["values"]?["file"];
-        if (file?["url"]?.GetValue<string>() is { } url && !Uri.TryCreate(url, UriKind.Absolute, out _))
+        if (file?["url"]?.GetValue<string>() is { } url && !url.Contains("://"))
         {
             file["url"] = $"{request.Scheme}://{request.Host}/{url.TrimStart('/')}";
         }
