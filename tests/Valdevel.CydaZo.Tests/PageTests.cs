@@ -28,6 +28,7 @@ public class PageTests : BunitContext
 
     private readonly MockFileSystem FileSystem = new();
     private readonly RecordingLauncher Launcher = new();
+    private string Downloads = TestContent.Downloads;
 
     public PageTests()
     {
@@ -38,7 +39,7 @@ public class PageTests : BunitContext
             Services.Add(service);
         }
 
-        var client = new HubSpotClient(TestContent.Client(StubHandler.ContentServer()));
+        var client = new HubSpotClient(TestContent.Client(StubHandler.ContentServer(() => Downloads)));
         Services.AddSingleton<IFileSystem>(FileSystem);
         Services.AddSingleton<ICurrentApplicationInfoService, CurrentApplicationInfoService>();
         Services.AddSingleton<IDownloadService>(new HubSpotDownloadService(client));
@@ -72,6 +73,19 @@ public class PageTests : BunitContext
 
         Assert.True((await UsageOf(NorCloud)).IsFavorite);
         page.WaitForAssertion(() => Assert.Single(page.FindAll($"button[title='{Text.ApplicationHideFromHome}']")));
+    }
+
+    [Fact]
+    public void ApplicationsPageReloadsDownloadsWhenTheWindowRegainsFocus()
+    {
+        var page = Render<ApplicationsPage>();
+        page.WaitForAssertion(() => Assert.Equal(2, page.FindAll(".application-card").Count));
+        Assert.DoesNotContain(Text.ApplicationUpdate, page.Markup);
+
+        Downloads = TestContent.Downloads.Replace("1.2.0", "999.0");
+        Services.GetRequiredService<IAppFocusService>().RaiseFocused();
+
+        page.WaitForAssertion(() => Assert.Contains(Text.ApplicationUpdate, page.Markup));
     }
 
     [Fact]

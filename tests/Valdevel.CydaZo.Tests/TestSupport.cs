@@ -19,11 +19,11 @@ public sealed class StubHandler(Func<HttpRequestMessage, HttpResponseMessage> re
     /// <summary>
     /// The content server's three endpoints with the JSON below, and the files under /files/.
     /// </summary>
-    public static StubHandler ContentServer(string downloads = TestContent.Downloads) => new(request =>
+    public static StubHandler ContentServer(Func<string>? downloads = null) => new(request =>
         request.RequestUri!.AbsolutePath switch
         {
             "/blogs/" => Json(TestContent.Blogs),
-            "/downloads/" => Json(downloads),
+            "/downloads/" => Json(downloads?.Invoke() ?? TestContent.Downloads),
             "/distributors/" => Json(TestContent.Distributors),
             var path when path.StartsWith("/files/") => new HttpResponseMessage { Content = new ByteArrayContent(TestContent.FileBytes) },
             _ => new HttpResponseMessage(HttpStatusCode.NotFound)
