@@ -61,7 +61,7 @@ public class HubSpotTests
     {
         var distributors = await Client(StubHandler.ContentServer()).GetDistributors();
 
-        Assert.Equal(["Fjord", "Nordlys"], distributors.Results.Select(distributor => distributor.Values.Name));
+        Assert.Equal(["Fjord", "Nordlys"], distributors!.Results.Select(distributor => distributor.Values.Name));
     }
 
     [Fact]
