@@ -1,5 +1,6 @@
 using System.IO.Abstractions.TestingHelpers;
 using System.Net.Http;
+using System.Runtime.Versioning;
 using Microsoft.AspNetCore.Components.WebView.Maui;
 using Microsoft.Extensions.DependencyInjection;
 using Valdevel.CydaZo.App;
@@ -58,5 +59,28 @@ public class AppTests
 
         Assert.Equal(applied, (await repository.Get()).Culture);
         Assert.Equal(home, Text.NavHome);
+    }
+
+    [Theory]
+    [InlineData("run.exe", true)]
+    [InlineData("run.sh", false)]
+    [UnsupportedOSPlatform("windows")]
+    public async Task RunExecutableStartsExeFilesInTheirFolderAndOthersThroughTheShell(string name, bool inItsFolder)
+    {
+        var folder = Directory.CreateTempSubdirectory().FullName;
+        var script = Path.Combine(folder, name);
+        var output = Path.Combine(folder, "out.txt");
+        File.WriteAllText(script, $"#!/bin/sh\necho \"$(pwd -P) $*\" > \"{output}.tmp\" && mv \"{output}.tmp\" \"{output}\"\n");
+        File.SetUnixFileMode(script, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+
+        await new MauiLauncher().RunExecutableAsync(script, "first second");
+
+        for (var wait = 0; wait < 100 && !File.Exists(output); wait++)
+        {
+            await Task.Delay(100);
+        }
+        var workingDirectory = inItsFolder ? folder : Environment.CurrentDirectory;
+        Assert.Equal($"{workingDirectory} first second", File.ReadAllText(output).TrimEnd());
+        Directory.Delete(folder, true);
     }
 }

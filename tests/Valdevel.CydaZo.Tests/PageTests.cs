@@ -89,6 +89,23 @@ public class PageTests : BunitContext
     }
 
     [Fact]
+    public async Task ApplicationsPageShowsUninstallInstructionsAndOpensTheAppSettings()
+    {
+        var page = Render<ApplicationsPage>();
+        page.WaitForAssertion(() => Assert.Equal(2, page.FindAll(".application-card").Count));
+
+        await page.Find("button[title='More actions']").ClickAsync(new());
+        await page.Find($"button:contains('{Text.ApplicationUninstall}')").ClickAsync(new());
+
+        Assert.Single(JSInterop.Invocations["modalInterop.showModal"]);
+        Assert.Contains(string.Format(Text.UninstallSearchFor, "CydaZo"), page.Find("dialog b").TextContent);
+        await page.Find($"button:contains('{Text.OpenAppSettings}')").ClickAsync(new());
+        Assert.Equal(["url ms-settings:appsfeatures"], Launcher.Calls);
+        await page.Find($"button:contains('{Text.Ok}')").ClickAsync(new());
+        Assert.Single(JSInterop.Invocations["modalInterop.close"]);
+    }
+
+    [Fact]
     public async Task HomeShowsFavoritesAndRecordsLaunches()
     {
         await Services.GetRequiredService<IApplicationUsageRepository>().Update(NorCloud, new ApplicationUsage { IsFavorite = true });
