@@ -41,7 +41,7 @@ public static class TestContent
 
     public const string Blogs = """
         {"results":[
-          {"name":"Guide","created":"2026-10-01T00:00:00Z","url":"https://www.valdevel.example/guide","postSummary":"summary","widgets":{"teaser":{"body":{"html":"<p>teaser</p>"}}}},
+          {"name":"Guide","pageExpiryDate":1798761600000,"archivedAt":1798761600000,"created":"2026-10-01T00:00:00Z","url":"https://www.valdevel.example/guide","postSummary":"summary","widgets":{"teaser":{"body":{"html":"<p>teaser</p>"}}}},
           {"name":"Distributors","created":"2026-12-01T00:00:00Z","url":"https://distributor.valdevel.example/find","postSummary":"x"}
         ],"total":2}
         """;

@@ -10,15 +10,14 @@ namespace Valdevel.CydaZo.HubSpot.Dto;
 /// parameters can still hold null and callers must check them. Loosely shaped fields typed object,
 /// such as LayoutSections, Widgets and Translations, come back as JsonElement rather than typed
 /// objects. TagIds uses JsonElement so tag ids can be read whether the platform sends them as
-/// numbers or strings. ArchivedAt and PageExpiryDate are int?, so a JSON value outside the Int32
-/// range, such as a millisecond timestamp, throws a JsonException for the whole post instead of
-/// leaving the field null. Created, Updated and PublishDate must be in ISO 8601 form for the
-/// default DateTime converter to parse them.
+/// numbers or strings. ArchivedAt and PageExpiryDate are long?, so they hold millisecond
+/// timestamps. Created, Updated and PublishDate must be in ISO 8601 form for the default DateTime
+/// converter to parse them.
 /// </summary>
 public record BlogPostDto(
     [property: JsonPropertyName("abStatus")] string AbStatus,
     [property: JsonPropertyName("abTestId")] string AbTestId,
-    [property: JsonPropertyName("archivedAt")] int? ArchivedAt,
+    [property: JsonPropertyName("archivedAt")] long? ArchivedAt,
     [property: JsonPropertyName("archivedInDashboard")] bool? ArchivedInDashboard,
     [property: JsonPropertyName("attachedStylesheets")] List<object> AttachedStylesheets,
     [property: JsonPropertyName("authorName")] string AuthorName,
@@ -52,7 +51,7 @@ public record BlogPostDto(
     [property: JsonPropertyName("mabExperimentId")] string MabExperimentId,
     [property: JsonPropertyName("metaDescription")] string MetaDescription,
     [property: JsonPropertyName("name")] string Name,
-    [property: JsonPropertyName("pageExpiryDate")] int? PageExpiryDate,
+    [property: JsonPropertyName("pageExpiryDate")] long? PageExpiryDate,
     [property: JsonPropertyName("pageExpiryEnabled")] bool? PageExpiryEnabled,
     [property: JsonPropertyName("pageExpiryRedirectId")] int? PageExpiryRedirectId,
     [property: JsonPropertyName("pageExpiryRedirectUrl")] string PageExpiryRedirectUrl,

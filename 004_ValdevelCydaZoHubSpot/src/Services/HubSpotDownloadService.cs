@@ -79,7 +79,7 @@ public partial class HubSpotDownloadService : IDownloadService
     /// The version must come at the end of the title and be digits and dots with an optional suffix
     /// such as "-rc1".
     /// </summary>
-    [GeneratedRegex(@"^(.*?)\s*(?:[-–]\s*version\s*|[-–]\s*(?=[\d.]+)|version\s*)([\d.]+(?:-\w+)?)\s*$",
+    [GeneratedRegex(@"^(.*?)\s*(?:[-–]\s*version\s*|[-–]\s*(?=[\d.]+)|\bversion\s*)([\d.]+(?:-\w+)?)\s*$",
           RegexOptions.IgnoreCase, "en-US")]
     private static partial Regex DownloadTitleAndVersionRegex();
 }
