@@ -29,6 +29,7 @@ public class PageTests : BunitContext
     private readonly MockFileSystem FileSystem = new();
     private readonly RecordingLauncher Launcher = new();
     private string Downloads = TestContent.Downloads;
+    private readonly StubHandler ContentServer;
 
     public PageTests()
     {
@@ -39,7 +40,8 @@ public class PageTests : BunitContext
             Services.Add(service);
         }
 
-        var client = new HubSpotClient(TestContent.Client(StubHandler.ContentServer(() => Downloads)));
+        ContentServer = StubHandler.ContentServer(() => Downloads);
+        var client = new HubSpotClient(TestContent.Client(ContentServer));
         Services.AddSingleton<IFileSystem>(FileSystem);
         Services.AddSingleton<ICurrentApplicationInfoService, CurrentApplicationInfoService>();
         Services.AddSingleton<IDownloadService>(new HubSpotDownloadService(client));
@@ -86,6 +88,29 @@ public class PageTests : BunitContext
         Services.GetRequiredService<IAppFocusService>().RaiseFocused();
 
         page.WaitForAssertion(() => Assert.Contains(Text.ApplicationUpdate, page.Markup));
+    }
+
+    [Fact]
+    public async Task OverlappingReloadsListEachDownloadOnce()
+    {
+        var page = Render<ApplicationsPage>();
+        page.WaitForAssertion(() => Assert.Equal(2, page.FindAll(".application-card").Count));
+        var focus = Services.GetRequiredService<IAppFocusService>();
+        var first = new TaskCompletionSource();
+        var second = new TaskCompletionSource();
+
+        ContentServer.Gate = first.Task;
+        focus.RaiseFocused();
+        ContentServer.Gate = second.Task;
+        focus.RaiseFocused();
+        Downloads = TestContent.Downloads.Replace("1.2.0", "999.0");
+        first.SetResult();
+        page.WaitForAssertion(() => Assert.Contains(Text.ApplicationUpdate, page.Markup));
+        await page.Find($"button:contains('{Text.ApplicationUpdate}')").ClickAsync(new());
+        Downloads = TestContent.Downloads.Replace("1.2.0", "998.0");
+        second.SetResult();
+
+        page.WaitForAssertion(() => Assert.Equal(["CydaZo 998.0"], page.FindAll("button[title^='CydaZo ']").Select(button => button.GetAttribute("title"))));
     }
 
     [Fact]

@@ -11,8 +11,16 @@ namespace Valdevel.CydaZo.Tests;
 /// </summary>
 public sealed class StubHandler(Func<HttpRequestMessage, HttpResponseMessage> respond) : HttpMessageHandler
 {
-    protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
-        => Task.FromResult(respond(request));
+    /// <summary>
+    /// Each request waits for this before it is answered.
+    /// </summary>
+    public Task Gate { get; set; } = Task.CompletedTask;
+
+    protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+    {
+        await Gate;
+        return respond(request);
+    }
 
     public static StubHandler Failing() => new(_ => new HttpResponseMessage(HttpStatusCode.InternalServerError));
 

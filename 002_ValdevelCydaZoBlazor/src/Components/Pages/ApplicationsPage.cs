@@ -161,9 +161,11 @@ public class ApplicationsPage : FocusAwarePage
         // the download service.
         StateHasChanged();
 
-        // Rebuilt from scratch on each load so stale entries do not pile up.
+        // Rebuilt from scratch on each load so stale entries do not pile up; cleared only once the
+        // downloads have arrived, so a reload that overlaps another does not add to its entries.
+        var downloads = await DownloadService.GetDownloads();
         Downloads.Clear();
-        foreach (var download in await DownloadService.GetDownloads())
+        foreach (var download in downloads)
         {
             // Only software downloads are matched to applications; other categories are dropped.
             if (!download.Category.Equals("software", StringComparison.OrdinalIgnoreCase))
