@@ -36,17 +36,18 @@ namespace Valdevel.CydaZo.App
                 {
                     UseShellExecute = false,
                     WorkingDirectory = Path.GetDirectoryName(path)!
-                });
+                })?.Dispose();
             }
             else
             {
                 Process.Start(new ProcessStartInfo(path, arguments)
                 {
                     UseShellExecute = true
-                });
+                })?.Dispose();
             }
 
-            // Completes once the process has started, without waiting for it to exit.
+            // Completes once the process has started, without waiting for it to exit; disposing the
+            // Process object releases its handle and leaves the process running.
             return Task.CompletedTask;
         }
     }
