@@ -30,8 +30,8 @@ public class ApplicationRuntimeService : IApplicationRuntimeService
             // already exited. Such processes are skipped.
             try
             {
-                // Disposes each process that is inspected. Once a match returns, the remaining
-                // processes are left undisposed.
+                // Disposes each process that is inspected. A match disposes the remaining
+                // processes before it returns.
                 using (process)
                 {
                     var processPath = process.MainModule?.FileName;
@@ -43,6 +43,7 @@ public class ApplicationRuntimeService : IApplicationRuntimeService
 
                     if (string.Equals(Path.GetFullPath(application.Path), Path.GetFullPath(processPath), StringComparison.OrdinalIgnoreCase))
                     {
+                        Array.ForEach(processes, other => other.Dispose());
                         return true;
                     }
                 }
