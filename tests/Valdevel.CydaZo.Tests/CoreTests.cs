@@ -129,3 +129,17 @@ public class HttpFileDownloaderTests
         Assert.Equal(HttpStatusCode.InternalServerError, error.StatusCode);
     }
 }
+
+public class ApplicationRuntimeServiceTests
+{
+    [Fact]
+    public void AnExecutableRunsOnlyWhereAProcessHasItsFullPath()
+    {
+        var running = new ApplicationRuntimeService();
+        var path = Environment.ProcessPath!;
+
+        Assert.True(running.IsRunning(new Application { DisplayName = "App", Path = path }));
+        Assert.False(running.IsRunning(new Application { DisplayName = "App", Path = Path.Combine(Path.GetTempPath(), Path.GetFileName(path)) }));
+        Assert.False(running.IsRunning(new Application { DisplayName = "App", Path = path, LaunchMode = LaunchMode.Url }));
+    }
+}
