@@ -78,27 +78,16 @@ public class PageTests : BunitContext
     }
 
     [Fact]
-    public void ApplicationsPageReloadsDownloadsWhenTheWindowRegainsFocus()
+    public async Task ApplicationsPageReloadsDownloadsWhenTheWindowRegainsFocus()
     {
         var page = Render<ApplicationsPage>();
         page.WaitForAssertion(() => Assert.Equal(2, page.FindAll(".application-card").Count));
         Assert.DoesNotContain(Text.ApplicationUpdate, page.Markup);
-
-        Downloads = TestContent.Downloads.Replace("1.2.0", "999.0");
-        Services.GetRequiredService<IAppFocusService>().RaiseFocused();
-
-        page.WaitForAssertion(() => Assert.Contains(Text.ApplicationUpdate, page.Markup));
-    }
-
-    [Fact]
-    public async Task OverlappingReloadsListEachDownloadOnce()
-    {
-        var page = Render<ApplicationsPage>();
-        page.WaitForAssertion(() => Assert.Equal(2, page.FindAll(".application-card").Count));
         var focus = Services.GetRequiredService<IAppFocusService>();
         var first = new TaskCompletionSource();
         var second = new TaskCompletionSource();
 
+        // Two reloads overlap: each waits at its own gate while fetching the downloads.
         ContentServer.Gate = first.Task;
         focus.RaiseFocused();
         ContentServer.Gate = second.Task;
