@@ -1,5 +1,5 @@
 // Stand-in for the content server behind Server:BaseUrl, which can't be had here. It answers
-// GET /blogs/, /downloads/ and /distributors/ in the shapes the DTOs in 004 read, built from the
+// GET /blogs/, /downloads/ and /distributors/ in the shapes the client's DTOs read, built from the
 // records in a data folder (--data DIR; the sample data beside this file by default): blogs.json,
 // downloads.json and distributors.json, each an array of records, read anew on every request. It
 // serves the files in the folder's files/ at /files/{name}, and turns a download's relative

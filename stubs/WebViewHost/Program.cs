@@ -2,7 +2,7 @@
 // does the host's part and no more: registers what MauiProgram registers for its host (the
 // content-server client on Server:BaseUrl, the article and download services, AppFocusService,
 // the core's CurrentApplicationInfoService in place of the MAUI one, and HostLauncher), calls
-// BlazorLibrary.SetupBuilder, serves 001's wwwroot, renders Routes with interactive server
+// BlazorLibrary.SetupBuilder, serves the app's wwwroot, renders Routes with interactive server
 // rendering on 127.0.0.1, and raises the focus events when the browser window gains or loses
 // focus, as App.CreateWindow does for the MAUI window.
 using System.Reflection;
