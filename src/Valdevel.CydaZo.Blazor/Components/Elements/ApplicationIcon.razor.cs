@@ -12,19 +12,19 @@ public class ApplicationIcon : ComponentBase
     [Parameter, EditorRequired]
     public required Application Application { get; set; }
 
-    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         // A null, empty or whitespace-only path renders a blank box of the same 64px size, so rows
         // of applications keep their alignment.
         if (string.IsNullOrWhiteSpace(Application.IconPath))
         {
-            __builder.AddMarkupContent(0, "<div style=\"width: 64px; height: 64px;\"></div>");
+            builder.AddMarkupContent(0, "<div style=\"width: 64px; height: 64px;\"></div>");
             return;
         }
 
-        __builder.OpenElement(1, "img");
-        __builder.AddAttribute(2, "style", "width: 64px; height: 64px;");
-        __builder.AddAttribute(3, "src", Application.IconPath);
-        __builder.CloseElement();
+        builder.OpenElement(1, "img");
+        builder.AddAttribute(2, "style", "width: 64px; height: 64px;");
+        builder.AddAttribute(3, "src", Application.IconPath);
+        builder.CloseElement();
     }
 }

@@ -18,7 +18,7 @@ public class EnumMultiSelect<TEnum> : ComponentBase where TEnum : struct, Enum
     [Parameter]
     public string UnselectedCssClass { get; set; } = "g-unselected";
 
-    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         // One button per declared enum member, in the order Enum.GetValues returns them.
         var enumValues = Enum.GetValues<TEnum>();
@@ -27,11 +27,11 @@ public class EnumMultiSelect<TEnum> : ComponentBase where TEnum : struct, Enum
         {
             var isSelected = SelectedValues.Contains(enumValue);
 
-            __builder.OpenElement(0, "button");
-            __builder.AddAttribute(1, "class", isSelected ? SelectedCssClass : UnselectedCssClass);
-            __builder.AddAttribute(2, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => Toggle(enumValue)));
-			__builder.AddContent(3, Enum.GetName(enumValue));
-            __builder.CloseElement();
+            builder.OpenElement(0, "button");
+            builder.AddAttribute(1, "class", isSelected ? SelectedCssClass : UnselectedCssClass);
+            builder.AddAttribute(2, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => Toggle(enumValue)));
+            builder.AddContent(3, Enum.GetName(enumValue));
+            builder.CloseElement();
         }
     }
 
@@ -44,7 +44,7 @@ public class EnumMultiSelect<TEnum> : ComponentBase where TEnum : struct, Enum
         // Add returns false when the value was already present, so this toggles membership in one
         // lookup.
         if (!newSet.Add(value))
-			newSet.Remove(value);
+            newSet.Remove(value);
 
         // Updated locally so the next click toggles from the new state even if the parent does not
         // pass the set back.

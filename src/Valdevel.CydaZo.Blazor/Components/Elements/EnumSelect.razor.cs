@@ -27,7 +27,7 @@ public class EnumSelect<TEnum> : ComponentBase where TEnum : struct, Enum
     [Parameter]
     public string UnselectedCssClass { get; set; } = "g-unselected";
 
-    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         // When Values is null every enum member is offered; a supplied sequence limits and orders
         // the buttons.
@@ -39,11 +39,11 @@ public class EnumSelect<TEnum> : ComponentBase where TEnum : struct, Enum
             // no value is selected.
             var isSelected = value.Equals(SelectedValue);
 
-            __builder.OpenElement(0, "button");
-            __builder.AddAttribute(1, "class", isSelected ? SelectedCssClass : UnselectedCssClass);
-            __builder.AddAttribute(2, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => Toggle(value)));
-            __builder.AddContent(3, GetLabel(value));
-            __builder.CloseElement();
+            builder.OpenElement(0, "button");
+            builder.AddAttribute(1, "class", isSelected ? SelectedCssClass : UnselectedCssClass);
+            builder.AddAttribute(2, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => Toggle(value)));
+            builder.AddContent(3, GetLabel(value));
+            builder.CloseElement();
         }
     }
 

@@ -14,10 +14,10 @@ public class Icon : ComponentBase
     [Parameter]
     public string Color { get; set; } = "currentColor";
 
-    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        __builder.OpenElement(0, "div");
-        __builder.AddAttribute(1, "style", @$"
+        builder.OpenElement(0, "div");
+        builder.AddAttribute(1, "style", @$"
         width: 20px;
         height: 20px;
         display: inline-block;
@@ -25,6 +25,6 @@ public class Icon : ComponentBase
         mask: url('/assets/icons/{Key}.svg') no-repeat center;
         mask-size: contain;
     ");
-        __builder.CloseElement();
+        builder.CloseElement();
     }
 }

@@ -18,23 +18,23 @@ public class IconButton : ComponentBase
     [Parameter]
     public string Title { get; set; } = string.Empty;
 
-    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        __builder.OpenElement(0, "button");
-        __builder.AddAttribute(1, "class", "g-unstyled");
-        __builder.AddAttribute(2, "style", "padding: 4px 6px");
+        builder.OpenElement(0, "button");
+        builder.AddAttribute(1, "class", "g-unstyled");
+        builder.AddAttribute(2, "style", "padding: 4px 6px");
         // Shown as the tooltip; an empty default gives an empty title attribute.
-        __builder.AddAttribute(3, "title", Title);
+        builder.AddAttribute(3, "title", Title);
         // Wraps the parent's callback so a click triggers it and the parent re-renders.
-        __builder.AddAttribute(4, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnClick));
+        builder.AddAttribute(4, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnClick));
 
         // Key and Color are passed straight to Icon, so the button shows the same masked SVG at
         // 20px.
-        __builder.OpenComponent<Icon>(5);
-        __builder.AddComponentParameter(6, nameof(Icon.Key), Key);
-        __builder.AddComponentParameter(7, nameof(Icon.Color), Color);
-        __builder.CloseComponent();
+        builder.OpenComponent<Icon>(5);
+        builder.AddComponentParameter(6, nameof(Icon.Key), Key);
+        builder.AddComponentParameter(7, nameof(Icon.Color), Color);
+        builder.CloseComponent();
 
-        __builder.CloseElement();
+        builder.CloseElement();
     }
 }
