@@ -32,11 +32,9 @@ public class FileDownload : ComponentBase
     {
         builder.OpenElement(0, "div");
         builder.AddAttribute(1, "style", "width: 100%");
-        builder.AddAttribute(2, "b-o62z77pj1g");
         if (!string.IsNullOrEmpty(Status))
         {
             builder.OpenElement(3, "p");
-            builder.AddAttribute(4, "b-o62z77pj1g");
             builder.AddContent(5, Status);
             builder.CloseElement();
         }
@@ -44,22 +42,18 @@ public class FileDownload : ComponentBase
         {
             builder.OpenElement(6, "div");
             builder.AddAttribute(7, "class", "progress-container");
-            builder.AddAttribute(8, "b-o62z77pj1g");
             builder.OpenElement(9, "div");
             builder.AddAttribute(10, "class", "progress-bar");
             builder.AddAttribute(11, "style", "width: " + ProgressPercent);
-            builder.AddAttribute(12, "b-o62z77pj1g");
             builder.CloseElement();
             builder.CloseElement();
             builder.OpenElement(13, "div");
             builder.AddAttribute(14, "class", "progress-text");
-            builder.AddAttribute(15, "b-o62z77pj1g");
             builder.AddContent(16, ProgressPercent);
             builder.CloseElement();
         }
         builder.OpenElement(17, "div");
         builder.AddAttribute(18, "class", "g-row");
-        builder.AddAttribute(19, "b-o62z77pj1g");
         // The download button hides while a download runs and once a path exists, so one instance
         // downloads at most once per successful run.
         if (!string.IsNullOrEmpty(DownloadUrl) && !IsDownloading && string.IsNullOrEmpty(DownloadPath))
@@ -67,7 +61,6 @@ public class FileDownload : ComponentBase
             builder.OpenElement(20, "button");
             builder.AddAttribute(21, "style", "flex: 1");
             builder.AddAttribute(22, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, StartDownload));
-            builder.AddAttribute(23, "b-o62z77pj1g");
             builder.AddContent(24, Text.Download);
             builder.CloseElement();
         }
@@ -78,7 +71,6 @@ public class FileDownload : ComponentBase
             builder.OpenElement(25, "button");
             builder.AddAttribute(26, "style", "flex: 1");
             builder.AddAttribute(27, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OpenFile));
-            builder.AddAttribute(28, "b-o62z77pj1g");
             builder.AddContent(29, Text.ApplicationOpen);
             builder.CloseElement();
         }
@@ -88,7 +80,6 @@ public class FileDownload : ComponentBase
             builder.OpenElement(30, "button");
             builder.AddAttribute(31, "style", "flex: 1");
             builder.AddAttribute(32, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnComplete));
-            builder.AddAttribute(33, "b-o62z77pj1g");
             builder.AddContent(34, Text.Ok);
             builder.CloseElement();
         }

@@ -15,12 +15,11 @@ public class LoadingSkeleton : ComponentBase
     {
         builder.OpenElement(0, "div");
         builder.AddAttribute(1, "class", "g-col");
-        builder.AddAttribute(2, "b-wvvh3dudvo");
         for (int i = 0; i < Count; i++)
         {
             // Every card shares sequence 3, which is allowed for repeated static markup inside a
             // loop.
-            builder.AddMarkupContent(3, "<div class=\"g-card g-card-hover g-col g-disabled\" style=\"padding: 1em; flex: 1; min-width: 400px; min-height: 100px; justify-content: space-between\" b-wvvh3dudvo><div class=\"skeleton skeleton-title\" b-wvvh3dudvo></div>\r\n            <div class=\"skeleton skeleton-line\" style=\"max-width: 100px\" b-wvvh3dudvo></div>\r\n            <div class=\"skeleton skeleton-line\" style=\"height: 40px\" b-wvvh3dudvo></div></div>");
+            builder.AddMarkupContent(3, "<div class=\"g-card g-card-hover g-col g-disabled\" style=\"padding: 1em; flex: 1; min-width: 400px; min-height: 100px; justify-content: space-between\"><div class=\"skeleton skeleton-title\"></div>\r\n            <div class=\"skeleton skeleton-line\" style=\"max-width: 100px\"></div>\r\n            <div class=\"skeleton skeleton-line\" style=\"height: 40px\"></div></div>");
         }
         builder.CloseElement();
     }

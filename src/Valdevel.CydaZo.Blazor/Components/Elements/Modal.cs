@@ -25,15 +25,12 @@ public class Modal : ComponentBase
         builder.AddAttribute(1, "class", "modal");
         // A click on the dialog itself, meaning the backdrop around the article, closes the modal.
         builder.AddAttribute(2, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnClickOutside));
-        builder.AddAttribute(3, "b-5ltnkbtfua");
         builder.AddElementReferenceCapture(4, value => modalRef = value);
         builder.OpenElement(5, "article");
         // Stops clicks inside the content from reaching the dialog handler, which would otherwise
         // close it on every inner click.
         builder.AddEventStopPropagationAttribute(6, "onclick", true);
-        builder.AddAttribute(7, "b-5ltnkbtfua");
         builder.OpenElement(8, "header");
-        builder.AddAttribute(9, "b-5ltnkbtfua");
         // HeaderContent takes precedence; Title is used only when no header fragment is given.
         if (HeaderContent != null)
         {
@@ -43,20 +40,17 @@ public class Modal : ComponentBase
         {
             builder.OpenElement(11, "h2");
             builder.AddAttribute(12, "style", "margin-top: 0");
-            builder.AddAttribute(13, "b-5ltnkbtfua");
             builder.AddContent(14, Title);
             builder.CloseElement();
         }
         builder.CloseElement();
         builder.AddMarkupContent(15, "\r\n\r\n        ");
         builder.OpenElement(16, "section");
-        builder.AddAttribute(17, "b-5ltnkbtfua");
         builder.AddContent(18, ChildContent);
         builder.CloseElement();
         if (FooterContent != null)
         {
             builder.OpenElement(19, "footer");
-            builder.AddAttribute(20, "b-5ltnkbtfua");
             builder.AddContent(21, FooterContent);
             builder.CloseElement();
         }
