@@ -1,6 +1,5 @@
 using Valdevel.CydaZo.Core.Applications;
 using System.Diagnostics;
-using static Microsoft.Maui.ApplicationModel.Permissions;
 
 namespace Valdevel.CydaZo.App
 {

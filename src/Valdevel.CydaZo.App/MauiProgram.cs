@@ -26,8 +26,7 @@ namespace Valdevel.CydaZo.App
                     fonts.AddFont("OpenSans-Regular.ttf", "OpenSansRegular");
                 });
 
-            var app = System.Reflection.Assembly.GetExecutingAssembly();
-            var fileProvider = new EmbeddedFileProvider(app);
+            var fileProvider = new EmbeddedFileProvider(Assembly.GetExecutingAssembly());
             // Settings come from appsettings.json embedded in this assembly, not from disk;
             // optional: false makes startup fail if that resource is missing.
             builder.Configuration.AddJsonFile(fileProvider, "appsettings.json", optional: false, reloadOnChange: false);

@@ -45,7 +45,7 @@ namespace Valdevel.CydaZo.HubSpot
         }
 
         /// <summary>
-        /// Get from api downloard content
+        /// Get from api download content
         /// </summary>
         /// <returns>object downloaded contents by Json </returns>
         public async Task<DownloadsDto?> GetDownloads()

@@ -22,7 +22,7 @@ public partial class HubSpotDownloadService : IDownloadService
             return [];
         }
 
-        var downloads = downloadsData.Results
+        return downloadsData.Results
             .Select(d =>
             {
                 (var name, var version) = SplitTitleAndVersion(
@@ -38,8 +38,6 @@ public partial class HubSpotDownloadService : IDownloadService
                 };
             })
             .ToList();
-
-        return downloads;
     }
 
     /// <summary>
