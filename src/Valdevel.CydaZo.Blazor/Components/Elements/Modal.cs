@@ -44,7 +44,6 @@ public class Modal : ComponentBase
             builder.CloseElement();
         }
         builder.CloseElement();
-        builder.AddMarkupContent(15, "\r\n\r\n        ");
         builder.OpenElement(16, "section");
         builder.AddContent(18, ChildContent);
         builder.CloseElement();

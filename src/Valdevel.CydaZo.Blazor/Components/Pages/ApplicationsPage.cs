@@ -61,7 +61,6 @@ public class ApplicationsPage : FocusAwarePage
             builder.CloseComponent();
         }
         builder.CloseElement();
-        builder.AddMarkupContent(13, "\r\n\r\n");
 
         builder.OpenComponent<Modal>(14);
         builder.AddComponentParameter(15, "Title", SelectedForDownload?.DisplayName);
@@ -95,7 +94,6 @@ public class ApplicationsPage : FocusAwarePage
         }));
         builder.AddComponentReferenceCapture(25, value => VersionModal = (Modal)value);
         builder.CloseComponent();
-        builder.AddMarkupContent(26, "\r\n\r\n");
 
         builder.OpenComponent<Modal>(27);
         // With nothing selected this joins two nulls with a space, so the title is a single space.
@@ -119,7 +117,6 @@ public class ApplicationsPage : FocusAwarePage
         }));
         builder.AddComponentReferenceCapture(35, value => DownloadModal = (Modal)value);
         builder.CloseComponent();
-        builder.AddMarkupContent(36, "\r\n\r\n");
 
         builder.OpenComponent<Modal>(37);
         builder.AddComponentParameter(38, "Title", SelectedToUninstall?.DisplayName + " " + SelectedToUninstall?.Version);
